@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Menu : MonoBehaviour{
+
+	public GUISkin customSkin;
+	public int x;
+	public int y;
+
+	public virtual void Start(){
+
+	}
+
+	public virtual void Update(){
+
+	}
+
+	public virtual void OnGUI() {
+
+		x = Screen.width / 2;
+		y = Screen.height / 2;
+
+		GUI.skin = customSkin;
+
+		if (GUI.Button (new Rect(x-90, y-40, 200, 60), "Start Game")) {
+			Application.LoadLevel(1);
+		}
+
+		if (GUI.Button (new Rect(x-90, y+40, 200, 60), "Exit")) {
+			Application.Quit();
+		}
+
+	}
+
+}
