@@ -75,7 +75,7 @@ public class Program {
 	}
 
 	static Rigidbody Prefab<T>(string name, string tag, Action<T> set) where T : MonoBehaviour, new(){
-		var g = new GameObject(name) { tag = tag };
+		var g = Make(name, tag, 0, 0, 0);
 		set(g.AddComponent<T>());
 		g.AddComponent<Collider>();
 		return g.AddComponent<Rigidbody>();
