@@ -32,7 +32,7 @@ public class GameController : MonoBehaviour{
 		var level = new int();
 		level = GameObject.FindGameObjectsWithTag("enemy").Length;
 
-		if(level <= 0){
+		if(level <= 0 && PlayerController.health > 0){
 
 			levelsPlayed ++;
 			rows++;
@@ -53,7 +53,7 @@ public class GameController : MonoBehaviour{
 			RenderSettings.skybox = mat3;
 		}
 
-		if(levelsPlayed == 4){
+		if(levelsPlayed == 4 || PlayerController.health <= 0){
 			gameOver = true;
 		}
 

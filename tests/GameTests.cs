@@ -49,8 +49,9 @@ public class GameTests {
 
 	[Fact]
 	public void AlienFireWearsTheShipDownToTheScoreScreen(){
-		var output = Run(play + "wait 3000;wait 40000");
-		Assert.DoesNotContain("Health: 100", output[^2]);
+		var output = Run(play + "wait 3000;" + string.Concat(Enumerable.Repeat("wait 10;", 4000)));
+		Assert.DoesNotContain("Health: 100", output[^4001]);
+		Assert.DoesNotContain(output, s => s.Contains("Level: 2"));
 		Assert.StartsWith("Score : 0", output[^1]);
 	}
 
