@@ -29,10 +29,9 @@ public class GameController : MonoBehaviour{
 
 	public virtual void Update(){
 
-		var level = new int();
-		level = GameObject.FindGameObjectsWithTag("enemy").Length;
+		var enemies = GameObject.FindGameObjectsWithTag("enemy").Length;
 
-		if(level <= 0 && PlayerController.health > 0){
+		if(enemies <= 0 && PlayerController.health > 0){
 
 			levelsPlayed ++;
 			rows++;
