@@ -7,9 +7,8 @@ public class AlienController : MonoBehaviour{
 
 	public virtual void Start(){
 
-		var ran = new float();
-		ran = UnityEngine.Random.Range(1f,3f);
-		InvokeRepeating("shootlaser",ran,ran);
+		var interval = UnityEngine.Random.Range(1f,3f);
+		InvokeRepeating("shootlaser",interval,interval);
 	}
 
 	public virtual void shootlaser(){

@@ -20,14 +20,12 @@ public class LaserController : MonoBehaviour{
 	}
 
 	public virtual void OnTriggerEnter(Collider other){ 
-		bool up = true;
-					if(shootingup == up && other.gameObject.tag == "enemy"){
+					if(shootingup && other.gameObject.tag == "enemy"){
 						PlayerController.score++;
 						PlayerController.levelScore++;
 						PlayerController.shotsHit ++;
-						PlayerController play = null;
-						play = (PlayerController)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(PlayerController));
-						play.PlaySounds();
+						var player = (PlayerController)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(PlayerController));
+						player.PlaySounds();
 						Object.Destroy(other.gameObject);
 						Object.Destroy(gameObject);
 						shootingup = false;

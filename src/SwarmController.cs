@@ -14,8 +14,7 @@ public class SwarmController : MonoBehaviour{
 
 		for(var r=0; r < rows; r++){
 			for(var c=0;c < cols; c++) {
-				Rigidbody tempAlien = null;
-				tempAlien = Object.Instantiate(alien, new Vector3(c * 2, transform.position.y - r, 1), Quaternion.identity) as Rigidbody;
+				var tempAlien = Object.Instantiate(alien, new Vector3(c * 2, transform.position.y - r, 1), Quaternion.identity) as Rigidbody;
 				tempAlien.transform.parent = transform;
 			}
 		}
@@ -30,7 +29,7 @@ public class SwarmController : MonoBehaviour{
 		while (counter < 3) {
 			yield return new WaitForSeconds(5);
 			moveDown();
-			counter = (counter + 1);
+			counter++;
 		}
 	}
 
