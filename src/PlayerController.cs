@@ -55,7 +55,7 @@ public class PlayerController : MonoBehaviour{
 
 	public virtual void Update(){
 
-		if((Input.GetKeyDown(KeyCode.Space))){
+		if(Input.GetKeyDown(KeyCode.Space)){
 			PlayerController.shotsFired++;
 			((AudioSource)GetComponent(typeof(AudioSource))).clip = laserSound;
 			((AudioSource)GetComponent(typeof(AudioSource))).Play();
